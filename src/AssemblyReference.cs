@@ -1,0 +1,3 @@
+namespace Domain;
+
+public class AssemblyReference;
