@@ -3,7 +3,7 @@ using Domain.Common.Abstractions;
 
 namespace Domain.Features.VesselTypes;
 
-internal sealed class VesselTypeService
+public sealed class VesselTypeService
 {
     private readonly IVesselTypeRepository _vesselTypeRepository;
 
