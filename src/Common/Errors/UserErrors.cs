@@ -51,7 +51,8 @@ public static class UserErrors
         "Invalid login details.");
 
     /// <summary>
-    /// TransactionServiceValidator returns this when CreatedBy matches no user.
+    /// TransactionServiceValidator returns this when the user updating a transaction (ModifiedBy), or
+    /// on an add its creator (CreatedBy), matches no user.
     /// </summary>
     public static readonly Error NotFound = new(
         "Users.NotFound", 

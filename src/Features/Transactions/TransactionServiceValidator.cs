@@ -27,9 +27,11 @@ internal sealed class TransactionServiceValidator(TransactionService transaction
         {
             return Error.Required(nameof(model.InvoiceNumber));
         }
-        else if (await _transactionService.ExistsAsync(model.InvoiceNumber, cancellationToken))
+        else if (await _transactionService.ExistsAsync(model.InvoiceNumber, cancellationToken)
+            && (model.Id == 0 || (await _transactionService.GetByIdAsync(model.Id, cancellationToken))?.InvoiceNumber != model.InvoiceNumber))
         {
-            // Any stored transaction with the same invoice number fails this check.
+            // A stored transaction with the same invoice number fails this check, unless it is the
+            // transaction being updated.
             return TransactionErrors.InvoiceNumberExists(model.InvoiceNumber);
         }
         else if (!await _vesselService.ExistsAsync(model.VesselId, cancellationToken))
@@ -54,7 +56,7 @@ internal sealed class TransactionServiceValidator(TransactionService transaction
         {
             return Error.Required(nameof(model.DailyRate));
         }
-        else if (!await _userService.ExistsAsync(model.CreatedBy, cancellationToken))
+        else if (!await _userService.ExistsAsync(model.ModifiedBy ?? model.CreatedBy, cancellationToken))
         {
             return UserErrors.NotFound;
         }
