@@ -110,6 +110,10 @@ public class TransactionServiceTests
         await _transactions.Received(2).UpdateAsync(
             Arg.Is<Transaction>(t => t.Id == 1 && t.DurationOfContractInDays == 45 && t.TotalInvoiceAmount == 675000), 2, 1500, default);
         Assert.Equal(UserErrors.NotFound, (await Update("INV-001A", updatedBy: 7)).Error);
+
+        var rejected = new Error("Transactions.UpdateRejected", "The update was rejected.");
+        _transactions.UpdateAsync(default!, default, default, default).ReturnsForAnyArgs(Result.Failure(rejected));
+        Assert.Equal(rejected, (await Update("INV-001A", updatedBy: 101)).Error);
     }
 
     [Fact]

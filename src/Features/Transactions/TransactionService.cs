@@ -96,9 +96,7 @@ public sealed class TransactionService : ITransactionService
         if (validationResult.HasError)
             return validationResult;
 
-        await _transactionRepository.UpdateAsync(transaction, setting.CabotageFeeInPercentage, currentExchangeRate, cancellationToken);
-
-        return Result.Success();
+        return await _transactionRepository.UpdateAsync(transaction, setting.CabotageFeeInPercentage, currentExchangeRate, cancellationToken);
     }
 
     public async ValueTask<bool> ExistsAsync(string invoiceNumber,
