@@ -32,6 +32,7 @@ public class UserServiceTests
 
         _repository.Received(1).Add(user);
         Assert.NotEqual("Sea2024!", user.Password);
+        Assert.NotEqual(user.Password, (await CreateStoredUser("bea", "Sea2024!")).Password);
 
         var login = await _service.LoginAsync("ada", "Sea2024!", CancellationToken.None);
         Assert.True(login.Result.IsSuccess);

@@ -63,9 +63,7 @@ public sealed class UserService
         if (user.IsAccountLocked)
             return new LoginResult(Result.Failure<User>(UserErrors.AccountLocked));
 
-        var encryptedPassword = StringUtils.Encrypt(password);
-
-        if (!encryptedPassword.Equals(user.Password))
+        if (!StringUtils.Verify(password, user.Password))
         {
             if (user.NoOfFailedLoginAttempts < 4)
             {
