@@ -35,7 +35,7 @@ public interface ITransactionService
         DateTime dateOfDelivery,
         DateTime? dateOfReDelivery,
         int durationOfContractInDays,
-        int createdBy,
+        int updatedBy,
         CancellationToken cancellationToken);
     
     ValueTask<bool> ExistsAsync(string invoiceNumber, CancellationToken cancellationToken);
